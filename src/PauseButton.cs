@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PauseButton : MonoBehaviour {
+
+	public void OnPause() {
+		Game.GetInstance().Pause();
+	}
+
+	/// <summary>
+	/// Pauses the game when the app goes to the background.
+	/// </summary>
+	void OnApplicationPause(bool pause) {
+		if (pause) {
+			Game.GetInstance().Pause();
+		}
+	}
+
+}
