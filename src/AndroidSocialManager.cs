@@ -11,10 +11,7 @@ public class AndroidSocialManager : SocialManager
     string achv_unlockchicken = "ACHIEVEMENT_ID_UNLOCKCHICKEN";
     string achv_totalgoldenegg1 = "ACHIEVEMENT_ID_TOTALGOLDENEGG1";
     string achv_totalgoldenegg10 = "ACHIEVEMENT_ID_TOTALGOLDENEGG10";
-    /// <summary>
-    /// This holds the same ID as the 1-egg achievement.
-    /// </summary>
-    string achv_totalgoldenegg100 = "ACHIEVEMENT_ID_TOTALGOLDENEGG1";
+    string achv_totalgoldenegg100 = "ACHIEVEMENT_ID_TOTALGOLDENEGG100";
 
     protected override void Init()
     {
@@ -50,10 +47,10 @@ public class AndroidSocialManager : SocialManager
         {
             if(GameDataManager.GetInstance().IsUnlocked(Unit.ChickPlayable))
                 PlayGamesPlatform.Instance.ReportProgress(achv_unlockchicken, 100.0, (bool success) => { Debug.Log("achv_unlockchicken Welcome Unlock: " + success); });
-            // The raw golden egg total is sent as progress for each tier.
-            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg1, GameDataManager.GetInstance().TotalGoldEggsCollected, (bool success) => { Debug.Log("achv_totalgoldenegg1 Welcome Unlock: " + success); });
-            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg10, GameDataManager.GetInstance().TotalGoldEggsCollected, (bool success) => { Debug.Log("achv_totalgoldenegg10 Welcome Unlock: " + success); });
-            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg100, GameDataManager.GetInstance().TotalGoldEggsCollected, (bool success) => { Debug.Log("achv_totalgoldenegg100 Welcome Unlock: " + success); });
+            // Each tier gets the golden egg total as a percent of its goal.
+            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg1, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 1, (bool success) => { Debug.Log("achv_totalgoldenegg1 Welcome Unlock: " + success); });
+            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg10, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 10, (bool success) => { Debug.Log("achv_totalgoldenegg10 Welcome Unlock: " + success); });
+            PlayGamesPlatform.Instance.ReportProgress(achv_totalgoldenegg100, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 100, (bool success) => { Debug.Log("achv_totalgoldenegg100 Welcome Unlock: " + success); });
         }
     }
 

@@ -85,20 +85,20 @@ public class AppleSocialManager : SocialManager
                     Debug.Log("Failed to report achievement");
             });
         }
-        // Each tier gets the raw golden egg count as its progress value.
-        Social.ReportProgress(achv_totalgoldenegg1, GameDataManager.GetInstance().TotalGoldEggsCollected, result => {
+        // Each tier gets the golden egg count as a percent of its goal.
+        Social.ReportProgress(achv_totalgoldenegg1, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 1, result => {
             if (result)
                 Debug.Log("Successfully reported totalgoldenegg1 progress");
             else
                 Debug.Log("Failed to report achievement");
         });
-        Social.ReportProgress(achv_totalgoldenegg10, GameDataManager.GetInstance().TotalGoldEggsCollected, result => {
+        Social.ReportProgress(achv_totalgoldenegg10, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 10, result => {
             if (result)
                 Debug.Log("Successfully reported totalgoldenegg10 progress");
             else
                 Debug.Log("Failed to report achievement");
         });
-        Social.ReportProgress(achv_totalgoldenegg100, GameDataManager.GetInstance().TotalGoldEggsCollected, result => {
+        Social.ReportProgress(achv_totalgoldenegg100, GameDataManager.GetInstance().TotalGoldEggsCollected * 100.0 / 100, result => {
             if (result)
                 Debug.Log("Successfully reported totalgoldenegg100 progress");
             else
