@@ -102,6 +102,13 @@ public static class Scenes
         return display;
     }
 
+    static GameObject Label(string name, Transform parent, string text)
+    {
+        var label = Add<Text>(name, parent, typeof(RectTransform), typeof(Text));
+        label.text = text;
+        return label.gameObject;
+    }
+
     /// <summary>A button with its click sound, wired to a script's method as the scene wires it.</summary>
     static Button Button(string name, Transform parent, UnityAction onClick)
     {
@@ -180,10 +187,8 @@ public static class Scenes
         var info = Add<CharacterInfoPanel>("InfoPanel", panel.contentsView.transform, typeof(RectTransform), typeof(CharacterInfoPanel));
         info.startButton = Button("Start", info.transform, panel.OnStartClick);
         info.buyButton = Button("Buy", info.transform, panel.OnBuyClick);
-        info.insufficientGoldMessage = Add<Text>("NotEnoughDiamonds", info.transform, typeof(RectTransform), typeof(Text)).gameObject;
-        info.insufficientGoldMessage.GetComponent<Text>().text = "Not enough diamonds";
-        info.insufficientTapMessage = Add<Text>("NotEnoughTaps", info.transform, typeof(RectTransform), typeof(Text)).gameObject;
-        info.insufficientTapMessage.GetComponent<Text>().text = "Tap the screen to unlock";
+        info.insufficientGoldMessage = Label("NotEnoughDiamonds", info.transform, "Not enough diamonds");
+        info.insufficientTapMessage = Label("NotEnoughTaps", info.transform, "Tap the screen to unlock");
         info.goldPriceDisplay = Display("DiamondPrice", info.transform);
         info.tapPriceDisplay = Display("TapsLeft", info.transform);
         foreach (var part in new[] { info.startButton.gameObject, info.buyButton.gameObject, info.insufficientGoldMessage,
@@ -208,8 +213,7 @@ public static class Scenes
         summary.currency = Display("DiamondCount", summary.transform);
         summary.adsButton = Button("DoubleAd", summary.transform, summary.ShowAd);
         summary.adsButton.gameObject.SetActive(false);
-        summary.newRecord = Add<Text>("NewRecord", summary.transform, typeof(RectTransform), typeof(Text)).gameObject;
-        summary.newRecord.GetComponent<Text>().text = "New record!";
+        summary.newRecord = Label("NewRecord", summary.transform, "New record!");
         summary.newRecord.SetActive(false);
         var home = Add<TitleUIManager>("Home", summary.transform, typeof(RectTransform), typeof(TitleUIManager));
         Wire(home.gameObject, home.OnStartButton);
