@@ -132,10 +132,10 @@ namespace UnityEngine
         public Color Evaluate(float time)
         {
             var keys = colorKeys.OrderBy(k => k.time).ToArray();
-            var after = keys.FirstOrDefault(k => k.time >= time);
-            var before = keys.LastOrDefault(k => k.time <= time);
             if (time <= keys[0].time) return keys[0].color;
             if (time >= keys[keys.Length - 1].time) return keys[keys.Length - 1].color;
+            var after = keys.First(k => k.time >= time);
+            var before = keys.Last(k => k.time <= time);
             float f = after.time > before.time ? (time - before.time) / (after.time - before.time) : 0f;
             Color a = before.color, b = after.color;
             return new Color(a.r + (b.r - a.r) * f, a.g + (b.g - a.g) * f, a.b + (b.b - a.b) * f, a.a + (b.a - a.a) * f);
