@@ -21,11 +21,14 @@ public class SpawnAfterSec : MonoBehaviour
         {
             Game.GetInstance().unitSpawner.SpawnUnit(objectToSpawn, transform.position, transform.rotation);
 
-            // With no interval and forever set, the loop never yields and spawns without end in
-            // one frame.
+            // With no interval, a spawner set to go on forever spawns once a frame.
             if (seconds > 0f)
             {
                 yield return new WaitForSeconds(seconds);
+            }
+            else if (forever)
+            {
+                yield return null;
             }
         }
         while (forever);

@@ -85,4 +85,10 @@ public class StraightMovement : MonoBehaviour
 
         movingCoroutine = null;
     }
+
+    // Deactivation stops the coroutine, so a later MoveTo must start it again.
+    void OnDisable()
+    {
+        Stop();
+    }
 }

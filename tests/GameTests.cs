@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +23,19 @@ public class GameTests
         Play.Boot();
         Play.Run("frames 120");
         Assert.Equal(0, Play.Tagged(Constants.TagEgg) + Play.Tagged(Constants.TagEggGold));
+    }
+
+    [Fact]
+    public async Task ASpawnerWithNoIntervalSpawnsOnceAFrame()
+    {
+        Play.Boot();
+        Play.Run("click TapToPlay");
+        var spawner = new GameObject("Spawner", typeof(SpawnAfterSec)).GetComponent<SpawnAfterSec>();
+        spawner.transform.position = new Vector3(4f, 0f, 6f);
+        spawner.objectToSpawn = Unit.Egg;
+        var frames = Task.Run(() => Play.Run("frames 3"));
+        Assert.True(await Task.WhenAny(frames, Task.Delay(5000)) == frames, "the frames never end");
+        Assert.Equal(3, Play.Tagged(Constants.TagEgg));
     }
 
     [Fact]
