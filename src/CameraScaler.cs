@@ -4,7 +4,7 @@ public class CameraScaler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		float ratio = (float)Screen.height / (float)Screen.width;
+		float ratio = (float)Screen.height / Screen.width;
 		// Zero for a 4:3 portrait screen; taller screens give larger values.
 		float deltaRatio = ratio - 1.33f;
 

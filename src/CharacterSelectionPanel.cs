@@ -29,14 +29,13 @@ public class CharacterSelectionPanel : MonoBehaviour {
 
 		// 1st items are special - we need extra margins 
 		float refWidth = 640f;
-		float width = refWidth;
-		float lastX = width;
-		startX = width * 0.5f;
+		float lastX = refWidth;
+		startX = refWidth * 0.5f;
 
 		Unit[] playableUnits = GameDataManager.GetInstance().GetPlayableUnits();
 		infoPanels = new CharacterInfoPanel[playableUnits.Length];
 		for (int i = 0 ; i < playableUnits.Length ; i ++) {
-			CharacterInfoPanel item = Instantiate(infoPanel, contentsView.transform) as CharacterInfoPanel;
+			CharacterInfoPanel item = Instantiate(infoPanel, contentsView.transform);
 			RectTransform rectTransform = item.GetComponent<RectTransform>();
 			Vector3 pos = rectTransform.localPosition;
 			// Items are spaced 250 apart starting at 320; item 2 sits at 820.
@@ -119,8 +118,8 @@ public class CharacterSelectionPanel : MonoBehaviour {
 		StartCoroutine(DelayedSaveProcessor);
 	}
 
-	System.Collections.IEnumerator DelayedSaveProcessor;
-	System.Collections.IEnumerator DelayedSaveAfterTap(float sec) {
+	IEnumerator DelayedSaveProcessor;
+	IEnumerator DelayedSaveAfterTap(float sec) {
 		yield return new WaitForSeconds(sec);
 		GameDataManager.GetInstance().Save();
 		DelayedSaveProcessor = null;
@@ -131,7 +130,7 @@ public class CharacterSelectionPanel : MonoBehaviour {
 		StartCoroutine(WaitForAd());
 	}
 
-	System.Collections.IEnumerator WaitForAd() {
+	IEnumerator WaitForAd() {
 		// Polls every frame until an ad is ready before showing the button.
 		while (!AdsManager.GetInstance().IsReady()) {
 			yield return null;

@@ -31,7 +31,7 @@ public class SummaryPopup : MonoBehaviour {
 		StartCoroutine(WaitForAd());
 	}
 
-	System.Collections.IEnumerator WaitForAd() {
+	IEnumerator WaitForAd() {
 		while (!AdsManager.GetInstance().IsReady()) {
 			yield return null;
 		}
