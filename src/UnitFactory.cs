@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class UnitFactory : MonoBehaviour {
-    private static string UnitToTag(Unit unit)
+    private static string UnitToPrefabName(Unit unit)
     {
         // The enum name must match a prefab name under Resources.
         return unit.ToString();
@@ -13,7 +13,7 @@ public class UnitFactory : MonoBehaviour {
     /// </summary>
     public static GameObject CreateUnit(Unit objectToSpawn, Vector3 position, Quaternion rotation, bool facade)
     {
-        var prefab = Resources.Load<GameObject>(UnitToTag(objectToSpawn));
+        var prefab = Resources.Load<GameObject>(UnitToPrefabName(objectToSpawn));
 
         var obj = Instantiate<GameObject>(prefab);
         obj.transform.SetPositionAndRotation(position, rotation);
