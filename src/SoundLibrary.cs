@@ -75,7 +75,7 @@ public class SoundLibrary : MonoBehaviour
 
     static AudioClip GetRandomChickenPok() {
         // Each of the first five clips gets 16% of the range and the last gets the remaining 20%.
-        float random = UnityEngine.Random.value;
+        float random = Random.value;
         if (random < .16f) return Resources.Load<AudioClip>("Sounds/chicken_2_bwak_02");
         if (random < .32f) return Resources.Load<AudioClip>("Sounds/chicken_2_bwak_hurt_01");
         if (random < .48f) return Resources.Load<AudioClip>("Sounds/chicken_2_bwak_hurt_02");
